@@ -126,6 +126,7 @@ public class PlayerScript : MonoBehaviour
 			Destroy (col.gameObject);
 		}
 		if (col.gameObject.tag == "YingYang") {
+			MusicManager._Instance.YingYan();
 			Yang=true;
 			// Yang is kept only in memory until the exit writes the "yNN" key.
 			PlayerPrefs.Save();
