@@ -9,6 +9,7 @@ public class LavaScript : MonoBehaviour {
 	public Animator Lava;
 	public bool IsOn;
 	public float T;
+	bool Toggling;
 
 	// Use this for initialization
 	void Start () 
@@ -19,7 +20,11 @@ public class LavaScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		StartCoroutine (BoolT (T));
+		// One cycle runs at a time; the next starts once it has ended.
+		if (!Toggling) {
+			Toggling = true;
+			StartCoroutine (BoolT (T));
+		}
 
 		// While the lava is on, the collider is solid and blocks the player. While it is off, the
 		// collider is a trigger and lets the player pass.
@@ -37,5 +42,6 @@ public class LavaScript : MonoBehaviour {
 			yield return new WaitForSeconds (T);
 			IsOn=true;
 		}
+		Toggling=false;
 	}
 }

@@ -58,14 +58,14 @@ public class PlayerScript : MonoBehaviour
 		if(!IsPaused)
 		{
 			Time.timeScale=1;
-			if (AccX < 0.1f) {
+			if (AccX < -0.1f) {
 				// Force is acceleration times 8 on each axis.
 				rigidbody.AddForce (AccX * 8, 0f, 0f);
 			}
 			if (AccX > 0.1f) {
 				rigidbody.AddForce (AccX * 8, 0f, 0f);
 			}
-			if (AccY < 0.1f) {
+			if (AccY < -0.1f) {
 				rigidbody.AddForce (0f, AccY * 8, 0f);
 			}
 			if (AccY > 0.1f) {
