@@ -107,7 +107,7 @@ public class PlayerScript : MonoBehaviour
 	}
 	IEnumerator Die()
 	{
-		float fadeTime = GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(1);
+		GameObject.Find("Main Camera").GetComponent<Fading>().BeginFade(1);
 		yield return new WaitForSeconds (1f);
 		// Reloads the same scene one second after the fade begins.
 		Application.LoadLevel(Application.loadedLevel);
