@@ -21,8 +21,9 @@ public class LoadLevel : MonoBehaviour {
 	{ IsEnded=false;
 		pos = Brick.transform.position;
 		Pos2 = Portal.transform.position;
-		// The offsets follow the gate's rounded z rotation. At 0, the brick ends 2 units lower and
-		// the portal 2.5 higher. Other angles leave both targets where they start.
+		// The offsets turn with the gate's rounded z rotation. At 0, the brick ends 2 units lower and
+		// the portal 2.5 higher; 90, 180 and 270 turn those offsets with the gate. Any other angle
+		// leaves both targets where they start.
 		if (Mathf.RoundToInt (transform.eulerAngles.z) == 0) {
 			pos.y += -2;
 			Pos2.y+=2.5f;
